@@ -12,15 +12,15 @@ public class ControllerLeaves : MonoBehaviour
 
 	private void setParticlesEnable( string value )
 	{
-		leaves.SetActive ( value == "yes" ? true : false );
+		leaves.SetActive ( value == "yes" );
 	}
 
 	private void setCloudsEnable( string value )
 	{
-		clouds.SetActive ( value == "yes" ? true : false );
+		clouds.SetActive ( value == "yes" );
 	}
     private void setMoreEnable(string value)
     {
-        more.SetActive(value == "yes" ? true : false);
+        more.SetActive(value == "yes");
     }
 }

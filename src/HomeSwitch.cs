@@ -113,7 +113,7 @@ public class HomeSwitch : MonoBehaviour
 
 	public void enableTreeBranchAnimation( string value )
 	{
-		bool animValue = value == "yes" ? true : false;
+		bool animValue = value == "yes";
 
 		foreach ( Transform vetka in treeVetkaList )
 		{
@@ -125,7 +125,7 @@ public class HomeSwitch : MonoBehaviour
 
 	public void enablePinstripeAnimation( string value )
 	{
-		bool animValue = value == "yes" ? true : false;
+		bool animValue = value == "yes";
 		
 		foreach ( Transform pinstripe in pinstripeList )
 		{
@@ -135,7 +135,7 @@ public class HomeSwitch : MonoBehaviour
 
 	public void enableKidsAnimation( string value )
 	{
-		bool animValue = value == "yes" ? true : false;
+		bool animValue = value == "yes";
 		
 		foreach ( Transform kid in kidsList )
 		{
